@@ -20,11 +20,10 @@ namespace WpfApp2
         {
             var random = new Random();
             // Next's upper bound is exclusive, so red and green fall in 1–254 and blue in 1–232.
-            Brush newBackground = new SolidColorBrush(Color.FromRgb(
+            window.Background = new SolidColorBrush(Color.FromRgb(
                 (byte)random.Next(1,255),
                 (byte)random.Next(1,255),
                 (byte)random.Next(1,233)));
-            window.Background = newBackground;
             try
             {
                 var image = getImage();
