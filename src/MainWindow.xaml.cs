@@ -42,7 +42,6 @@ namespace WpfApp2
             Console.WriteLine("Fetching image...");
             var bitmap = new BitmapImage();
             bitmap.BeginInit();
-            bitmap.CacheOption = BitmapCacheOption.None;
             // The address is the same on every press, so both the HTTP cache and the image cache
             // are bypassed; otherwise a later press could show the earlier picture again.
             bitmap.UriCachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.BypassCache);
